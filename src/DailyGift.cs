@@ -71,6 +71,7 @@ public class DailyGift : MonoBehaviour
         {
             dailyGiftReadyBool = true;
             uiManager.dailyGiftButtonObject.SetActive(true);
+            uiManager.dailyGiftClaimButton.interactable = true;
 
         }
     }

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Boosts : MonoBehaviour
+{
+    public int[] freeBoostsRemaining;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Colonize : MonoBehaviour
+{
+    public int[,] ingredient;
+}

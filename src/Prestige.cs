@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Prestige : MonoBehaviour
+{
+    public int galaxiesSold;
+    public double prestigePointsEarned;
+}

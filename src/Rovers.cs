@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Rovers : MonoBehaviour
+{
+    public int[,] roverBonusInt;
+    public int[,] roverMissionBonusInt;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Smelting : MonoBehaviour
+{
+    public int[] product;
+    public int[] recipeNumber;
+    public int[,] ingredient;
+}

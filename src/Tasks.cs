@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Tasks : MonoBehaviour
+{
+    public bool[] taskComplete;
+}
