@@ -153,7 +153,7 @@ public static class Program
             case Button button:
                 return "interactable " + button.interactable;
             case Image image:
-                return "alpha " + image.canvasRenderer.GetAlpha() + ", colour " + image.color;
+                return "sprite " + Show(image.sprite, null) + ", alpha " + image.canvasRenderer.GetAlpha() + ", colour " + image.color;
             case Slider slider:
                 return slider.value.ToString();
             case RectTransform rect:
