@@ -30,7 +30,7 @@ public static class Program
             }
             try
             {
-                Run(words, line);
+                Run(words);
             }
             catch (Exception e)
             {
@@ -40,7 +40,7 @@ public static class Program
         }
     }
 
-    private static void Run(string[] words, string line)
+    private static void Run(string[] words)
     {
         switch (words[0])
         {

@@ -41,7 +41,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime = 1f / 60f;
-        public static float time;
     }
 
     // Not a Unity API: what the engine does between frames, run by whoever plays Unity's part.
@@ -68,7 +67,6 @@ namespace UnityEngine
             behaviours.Clear();
             notStarted.Clear();
             frame = 0;
-            Time.time = 0f;
         }
 
         public static void Add(MonoBehaviour behaviour)
@@ -85,7 +83,6 @@ namespace UnityEngine
             for (long n = 0; n < frames; n++)
             {
                 frame++;
-                Time.time = frame / 60f;
                 List<MonoBehaviour> starting = new List<MonoBehaviour>(notStarted);
                 notStarted.Clear();
                 foreach (MonoBehaviour behaviour in starting)
