@@ -30,6 +30,8 @@ public class GPG_CloudSaveSystem : MonoBehaviour
 
     private bool m_saving;
     public bool m_loading;
+    // Set while a save waits for ReadFromCloud to bring the cloud's progress in.
+    private bool m_readingBeforeSave;
 
     public bool saveOverrideBool;
     public bool justCheckingLoadFileBool;
@@ -92,6 +94,7 @@ public class GPG_CloudSaveSystem : MonoBehaviour
 
         {
 
+            m_readingBeforeSave = false;
             Debug.LogWarning("Error opening game: " + status);
 
         }
@@ -107,12 +110,19 @@ public class GPG_CloudSaveSystem : MonoBehaviour
             // apply them to the game.
             saveLoad.CloudLoadInfo();
 
+            // A save that waited for this read goes on with the cloud's progress now in.
+            if (m_readingBeforeSave)
+            {
+                SaveToCloud();
+            }
+
         }
 
         else
 
         {
 
+            m_readingBeforeSave = false;
             Debug.LogWarning("Error reading game: " + status);
 
         }
@@ -164,8 +174,15 @@ public class GPG_CloudSaveSystem : MonoBehaviour
         {
             try
             {
+                //Reads the cloud file first; ReadFromCloud3 calls this again once the read completes.
+                if (!m_readingBeforeSave)
+                {
+                    m_readingBeforeSave = true;
+                    ReadFromCloud();
+                    return;
+                }
+                m_readingBeforeSave = false;
                 //checks if cloud save is behind, sets cloudProgressBehindCurrentBool = true if behind
-                ReadFromCloud();
                 CheckIfCloudSaveIsBehind();
 
 
@@ -209,7 +226,7 @@ public class GPG_CloudSaveSystem : MonoBehaviour
         {
             cloudProgressBehindCurrentBool = true;
         }
-        else if (achievements.cloudGalaxiesSold == prestige.galaxiesSold || achievements.cloudCredits == prestige.prestigePointsEarned)
+        else if (achievements.cloudGalaxiesSold == prestige.galaxiesSold && achievements.cloudCredits == prestige.prestigePointsEarned)
         {
             if (achievements.cloudOresSoldValueTotal < homebase.oresSoldValueTotal || achievements.cloudAlloysSoldValueTotal < homebase.alloysSoldValueTotal || achievements.cloudItemsSoldValueTotal < homebase.itemsSoldValueTotal)
             {
@@ -363,12 +380,10 @@ public class GPG_CloudSaveSystem : MonoBehaviour
 
             savedGameClient.ShowSelectSavedGameUI(user.userName + "'s saves", maxNumToDisplay, allowCreateNew, allowDelete, (SelectUIStatus status, ISavedGameMetadata saveGame) =>
             {
-                // Any result but a selected save reopens the picker, so cancelling shows it again
-                // and the callback runs only on a selection.
+                // Any result but a selected save (the player closed the picker, or an error) leaves
+                // it closed, and the callback runs only on a selection.
                 if (status != SelectUIStatus.SavedGameSelected)
                 {
-
-                    ShowSaveSystemUI(user, callback);
 
                     return;
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
@@ -54,6 +55,13 @@ public class JobTests
         cloud.SaveToCloud();
         Assert.True(cloud.debugPanel.activeSelf);
         Assert.Equal("Save, not authenticated", cloud.debugText.text);
+        TextWriter output = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        cloud.showUI();
+        PlayerLoop.Run(0.1f);
+        Console.SetOut(output);
+        Assert.Equal("Saved games: 's saves" + Environment.NewLine, log.ToString());
 
         Social.localUser.Authenticate(signedIn => Assert.True(signedIn));
         homebase.cash = 100;
@@ -61,11 +69,13 @@ public class JobTests
         scene.Get<Prestige>().galaxiesSold = 2;
         PlayerLoop.Run(21f);
         homebase.cash = 300;
-        cloud.SaveToCloud();
         homebase.oresSoldValueTotal = 0;
+        cloud.SaveToCloud();
+        PlayerLoop.Run(0.1f);
         saveLoad.cloudSaveOnStartPanelOpenBool = true;
         saveLoad.cloudSaveOnStartPanel.SetActive(true);
         cloud.LoadFromCloud();
+        PlayerLoop.Run(0.1f);
         Assert.Equal(100, homebase.cash);
         Assert.Equal(50, homebase.oresSoldValueTotal);
         Assert.False(saveLoad.cloudSaveOnStartPanel.activeSelf);
@@ -73,8 +83,10 @@ public class JobTests
 
         homebase.cash = 400;
         cloud.SaveToCloudManual();
+        PlayerLoop.Run(0.1f);
         homebase.cash = 0;
         cloud.LoadFromCloud();
+        PlayerLoop.Run(0.1f);
         Assert.Equal(400, homebase.cash);
     }
 
@@ -89,7 +101,7 @@ public class JobTests
         scene.Get<Homebase>().itemsSoldValueTotal = 5;
         (int galaxies, double credits, double items, bool behind)[] cases =
         {
-            (2, 10, 5, true), (3, 9, 5, true), (3, 10, 4, true), (3, 10, 5, false), (4, 11, 0, false)
+            (2, 10, 5, true), (3, 9, 5, true), (3, 10, 4, true), (3, 10, 5, false), (4, 11, 0, false), (4, 10, 4, false)
         };
         foreach ((int galaxies, double credits, double items, bool behind) in cases)
         {

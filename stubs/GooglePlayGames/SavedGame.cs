@@ -24,7 +24,8 @@ namespace GooglePlayGames.BasicApi.SavedGame
 
     public enum SelectUIStatus
     {
-        SavedGameSelected
+        SavedGameSelected,
+        AuthenticationError
     }
 
     public interface ISavedGameMetadata
