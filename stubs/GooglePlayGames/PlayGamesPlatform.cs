@@ -12,7 +12,7 @@ namespace GooglePlayGames
 {
     public class PlayGamesPlatform : ISocialPlatform
     {
-        public static PlayGamesPlatform Instance = new PlayGamesPlatform();
+        public static PlayGamesPlatform Instance;
 
         private readonly LocalUser user = new LocalUser();
 
