@@ -26,8 +26,6 @@ public class GPG_CloudSaveSystem : MonoBehaviour
     // Local variable storing the save filename.
     static string m_saveName = "game_save_name";
 
-    private static System.Action<SelectUIStatus, ISavedGameMetadata> ss;
-
     private bool m_saving;
     public bool m_loading;
     // Set while a save waits for ReadFromCloud to bring the cloud's progress in.
