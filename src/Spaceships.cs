@@ -43,8 +43,8 @@ public class Spaceships : MonoBehaviour
 		{
 			if (planets.planetSpeedPastMax[i] && planets.planetUnlocked[i])
 			{
-				shipObject[i].SetActive(value: false);
-				sliderBackgroundObject[i].SetActive(value: true);
+				shipObject[i].SetActive(false);
+				sliderBackgroundObject[i].SetActive(true);
 			}
 		}
 		StartCoroutine("BeamColorChange");
