@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 
-public class TapAndHold : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IEventSystemHandler
+public class TapAndHold : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 {
     public Homebase homebase;
     private bool pointerDown;
